@@ -74,8 +74,7 @@ namespace UnityDefine
                 return null;
             }
             string json = File.ReadAllText(path.Value);
-            var report = JsonConvert.DeserializeObject<UnityBuildReport>(json, JsonSerializerSettings);
-            return report;
+            return JsonConvert.DeserializeObject<UnityBuildReport>(json, JsonSerializerSettings);
         }
     }
 }
